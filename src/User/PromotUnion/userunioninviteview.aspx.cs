@@ -4,9 +4,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
-using ZoomLa.BLL;
-using ZoomLa.Common;
-using ZoomLa.Model;
+using EvreTix.BLL;
+using EvreTix.Common;
+using EvreTix.Model;
 
 
 public partial class User_PromotUnion_userunioninviteview : System.Web.UI.Page
@@ -19,7 +19,7 @@ public partial class User_PromotUnion_userunioninviteview : System.Web.UI.Page
     {
         // The login check runs on every request, postbacks included, before any control is filled.
         buser.CheckIsLogin(this.GetPath());
-        LblSiteName.Text = ZoomLa.Components.SiteConfig.SiteInfo.SiteName;
+        LblSiteName.Text = EvreTix.Components.SiteConfig.SiteInfo.SiteName;
         if (!this.IsPostBack)
         {
             M_UserInfo mui = buser.GetLogin();

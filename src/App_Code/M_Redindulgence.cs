@@ -1,0 +1,8 @@
+namespace EvreTix.Model
+{
+    public class M_Redindulgence
+    {
+        public int id { get; set; }
+        public string Url { get; set; }
+    }
+}

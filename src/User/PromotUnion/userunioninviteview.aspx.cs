@@ -315,13 +315,13 @@ public partial class User_PromotUnion_userunioninviteview : System.Web.UI.Page
         double RebatesBalance = ReadXml(DataConverter.CLng(binv.GetCountNum(mu.UserID)), DataConverter.CLng(binv.GetCountIsVal(mu.UserID)));
         mu.RebatesBalance += RebatesBalance;
 
-        // The balance is written first, and only after that are the invites flagged through
-        // GetUpdateSet. If that second step returns false, the raised balance stays.
-        bool ischange = buser.UpdateRebatesBalance(mu.UserID, mu.RebatesBalance);
-        if (ischange==true)
+        // The invites are flagged first through GetUpdateSet, and only after that is the balance
+        // written. If no invite was left to flag, the balance stays as it was.
+        bool isset = binv.GetUpdateSet(mu.UserID, 1);
+        if (isset == true)
         {
-            bool isset = binv.GetUpdateSet(mu.UserID, 1);
-            if (isset == true)
+            bool ischange = buser.UpdateRebatesBalance(mu.UserID, mu.RebatesBalance);
+            if (ischange==true)
             {
                 this.Page.ClientScript.RegisterClientScriptBlock(GetType(), "script", "<script>alert('转入成功!')</script>");
                 // Rebinding after the flag is set removes the moved invites from the list.

@@ -45,21 +45,21 @@ public partial class User_PromotUnion_userunioninviteview : System.Web.UI.Page
         if (dt != null && dt.Rows.Count > 0)
         {
             int id;
-            string avenger;
-            int ZoomLaValiad;
+            string recommUserId;
+            int isValid;
             int reset;
             int count;
             foreach (DataRow dr in dt.Rows)
             {
                 id = DataConverter.CLng(dr["id"]);
-                avenger = dr["RecommUserId"].ToString();
-                ZoomLaValiad = DataConverter.CLng(dr["isValid"]);
+                recommUserId = dr["RecommUserId"].ToString();
+                isValid = DataConverter.CLng(dr["isValid"]);
                 reset = DataConverter.CLng(dr["isReset"]);
                 // Rows already valid are skipped. An invite becomes valid once the invited user
                 // has at least one order, and nothing here sets it back to 0.
-                if (ZoomLaValiad == 0 && reset == 0)
+                if (isValid == 0 && reset == 0)
                 {
-                    count = brebate.GetCountOrderByuserid(avenger);
+                    count = brebate.GetCountOrderByuserid(recommUserId);
                     if (count > 0)
                     {
                         binv.GetUpdateVali(1, id);

@@ -97,26 +97,17 @@ public partial class User_PromotUnion_userunioninviteview : System.Web.UI.Page
 
     private void Bind()
     {
-        int currentpage;
+        int Currentpage;
         // A page picked from the dropdown on postback takes priority over the CurrentPage query
         // value. QueryString lookups ignore case, so the Currentpage links below are read here
         // too.
         if (Request.Form["DropDownList1"] != null)
         {
-            currentpage = DataConverter.CLng(Request.Form["DropDownList1"]);
+            Currentpage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            currentpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
-        }
-        int Currentpage;
-        if (currentpage == 0)
-        {
-            Currentpage = 0;
-        }
-        else
-        {
-            Currentpage = currentpage;
+            Currentpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
         // A missing, zero, negative or non-numeric page falls back to page 1. This is also why the
         // first-page link can pass Currentpage=0.
@@ -312,7 +303,7 @@ public partial class User_PromotUnion_userunioninviteview : System.Web.UI.Page
     {
         M_UserInfo mu = buser.GetLogin();
         // The amount is recomputed from current server counts rather than taken from hfRemoney.
-        double RebatesBalance = ReadXml(DataConverter.CLng(binv.GetCountNum(mu.UserID)), DataConverter.CLng(binv.GetCountIsVal(mu.UserID)));
+        double RebatesBalance = ReadXml(binv.GetCountNum(mu.UserID), binv.GetCountIsVal(mu.UserID));
         mu.RebatesBalance += RebatesBalance;
 
         // The invites are flagged first through GetUpdateSet, and only after that is the balance
